@@ -19,5 +19,20 @@ public class AnimalsSpawner : MonoBehaviour {
         gm = FindObjectOfType<GM>();
     }
 
+    void FixedUpdate()
+    {
+        if (!itsDone && GM.sqrDist(transform.position, player.position) < spawnRange * spawnRange)
+        {
+            itsDone = true;
+            foreach (string name in _names)
+            {
+                GameObject animal = Instantiate(Resources.Load<GameObject>(name));
+                animal.transform.position = transform.position;
+                animal.transform.forward = new Vector3(isRight ? 1 : -1, 0, 0);
+                gm.animalCounter++;
+            }
+        }
+    }
+
    
 }
