@@ -43,6 +43,8 @@ public class SceneTests
         Assert.Equal(1, gm.animalCounter);
         Assert.Equal(30, gm.tempMoney);
         Assert.Equal(1, gm.killedAnimals["Deer"]);
+        Run(1000);
+        Assert.Equal(0, gm.animalCounter);
     }
 
     [Fact]
