@@ -18,11 +18,11 @@ public class BoatController : MonoBehaviour {
 	
     void FixedUpdate()
     {
-        Magnetron();
+        Steer();
     }
 
 	//управление рулем лодки
-    void Magnetron()
+    void Steer()
     {
         // The 0.1 dead zone stops endless tiny corrections.
         if (Mathf.Abs(selfTransform.position.z - nextZpos) > 0.1f)
