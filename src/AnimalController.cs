@@ -7,7 +7,7 @@ public class AnimalController : MonoBehaviour {
     private Animation anim;
     private Transform player;
 
-    private bool isDeath;
+    private bool isDead;
 
     private float additionalSpeed;
 
@@ -43,7 +43,7 @@ public class AnimalController : MonoBehaviour {
                 Destroy(gameObject);
                 // Killed animals were already subtracted in Death, so only living ones are counted
                 // off here. Otherwise a kill would count twice.
-                if (!isDeath) GM.Instance.animalCounter--;
+                if (!isDead) GM.Instance.animalCounter--;
             }
 
         }
@@ -52,7 +52,7 @@ public class AnimalController : MonoBehaviour {
     void ShootingRun()
     {
         // Dead animals ignore shots and keep lying still.
-        if (GM.sqrDist(transform.position, player.position) < 2500 && !isDeath)
+        if (GM.sqrDist(transform.position, player.position) < 2500 && !isDead)
         {
             isPanic = true;
             anim.Play("run");
@@ -73,7 +73,7 @@ public class AnimalController : MonoBehaviour {
     {
         anim.Play("death");
         isPanic = false;
-        isDeath = true;
+        isDead = true;
         GM.Instance.animalCounter--;
         GM.Instance.AnimalCounter(Type);
         GM.Instance.tempMoney += 30;
